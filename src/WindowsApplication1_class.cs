@@ -140,6 +140,7 @@ namespace ClassLibrary1
 				_mode[0] = FloatingWindow.AnimateMode.SlideDown;
 				_animateTime[0] = 1000u;
 				_text[0] = Word;
+				Font oldFont = _textFont[0];
 				// Any FontStylution other than 0, 1 or 2 selects the Verdana italic branch.
 				if (FontStylution == 0)
 				{
@@ -210,6 +211,11 @@ namespace ClassLibrary1
 				// Only slot 0 is shown; PrintOSD overwrites all of its settings on every call.
 				int num2 = 0;
 				_osd[num2].Show(_pnt[num2], _alpha[num2], _textColor[num2], _textFont[num2], _textTime[num2], _mode[num2], _animateTime[num2], _text[num2]);
+				// The window now draws with the new font, so the one it replaced is released.
+				if (_textFont[0] != oldFont)
+				{
+					oldFont.Dispose();
+				}
 			}
 		}
 	}

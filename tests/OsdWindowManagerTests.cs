@@ -1,3 +1,4 @@
+using System;
 using System.Diagnostics;
 using System.Drawing;
 using System.Linq;
@@ -43,6 +44,9 @@ namespace ClassLibrary1.Tests
 			Assert.Equal(Color.Red, osd.ForeColor);
 			Assert.Equal(new Font("Comic Sans MS", 26f, FontStyle.Bold), osd.Font);
 			Assert.Equal(120 / 255.0, osd.Opacity, 3);
+			Font first = osd.Font;
+			test.PrintOSD("Hello", 100, 120, 0, 1, 0, 0);
+			Assert.Throws<ArgumentException>(() => first.GetHeight());
 		}
 
 		[Theory]
