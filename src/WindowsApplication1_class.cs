@@ -144,10 +144,9 @@ namespace ClassLibrary1
 				// Any FontStylution other than 0, 1 or 2 selects the Verdana italic branch.
 				if (FontStylution == 0)
 				{
-					int num = FontSize;
 					// A FontSize outside 0 to 2 matches no case, so slot 0 keeps whatever font it
 					// last had.
-					switch (num)
+					switch (FontSize)
 					{
 					case 0:
 						_textFont[0] = new Font("Comic Sans MS", 20f, FontStyle.Bold);
@@ -162,8 +161,7 @@ namespace ClassLibrary1
 				}
 				else if (FontStylution == 1)
 				{
-					int num = FontSize;
-					switch (num)
+					switch (FontSize)
 					{
 					case 0:
 						_textFont[0] = new Font("Microsoft Sans Serif", 20f, FontStyle.Regular);
@@ -178,8 +176,7 @@ namespace ClassLibrary1
 				}
 				else if (FontStylution == 2)
 				{
-					int num = FontSize;
-					switch (num)
+					switch (FontSize)
 					{
 					case 0:
 						_textFont[0] = new Font("Courier New", 20f, FontStyle.Bold);
@@ -194,8 +191,7 @@ namespace ClassLibrary1
 				}
 				else
 				{
-					int num = FontSize;
-					switch (num)
+					switch (FontSize)
 					{
 					case 0:
 						_textFont[0] = new Font("Verdana", 20f, FontStyle.Italic);
@@ -209,8 +205,7 @@ namespace ClassLibrary1
 					}
 				}
 				// Only slot 0 is shown; PrintOSD overwrites all of its settings on every call.
-				int num2 = 0;
-				_osd[num2].Show(_pnt[num2], _alpha[num2], _textColor[num2], _textFont[num2], _textTime[num2], _mode[num2], _animateTime[num2], _text[num2]);
+				_osd[0].Show(_pnt[0], _alpha[0], _textColor[0], _textFont[0], _textTime[0], _mode[0], _animateTime[0], _text[0]);
 				// The window now draws with the new font, so the one it replaced is released.
 				if (_textFont[0] != oldFont)
 				{
