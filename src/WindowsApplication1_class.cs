@@ -93,124 +93,120 @@ namespace ClassLibrary1
 			// X and Y are absolute screen coordinates; they are not checked against _rScreen.
 			_pnt[0] = new Point(X, Y);
 			_alpha[0] = 120;
-			// No arithmetic here can overflow, so the checked context changes no result.
-			checked
+			// Codes 3, 6, 7 and anything above 8 are not listed and fall through to black.
+			if (FontColor == 0)
 			{
-				// Codes 3, 6, 7 and anything above 8 are not listed and fall through to black.
-				if (FontColor == 0)
+				_textColor[0] = Color.Red;
+			}
+			else if (FontColor == 1)
+			{
+				_textColor[0] = Color.Yellow;
+			}
+			else if (FontColor == 2)
+			{
+				_textColor[0] = Color.Blue;
+			}
+			else if (FontColor == 4)
+			{
+				_textColor[0] = Color.Green;
+			}
+			else if (FontColor == 5)
+			{
+				_textColor[0] = Color.White;
+			}
+			else if (FontColor == 8)
+			{
+				_textColor[0] = Color.Transparent;
+			}
+			else
+			{
+				_textColor[0] = Color.Black;
+			}
+			// AlwaysOn is compared with 1 only; 0, -1 or any other value selects the
+			// three-second timeout.
+			if (AlwaysOn == 1)
+			{
+				// 86400000 ms is 24 hours (24 * 60 * 60 * 1000), so the overlay stays up for a
+				// day.
+				_textTime[0] = 86400000;
+			}
+			else
+			{
+				_textTime[0] = 3000;
+			}
+			_mode[0] = FloatingWindow.AnimateMode.SlideDown;
+			_animateTime[0] = 1000u;
+			_text[0] = Word;
+			Font oldFont = _textFont[0];
+			// Any FontStylution other than 0, 1 or 2 selects the Verdana italic branch.
+			if (FontStylution == 0)
+			{
+				// A FontSize outside 0 to 2 matches no case, so slot 0 keeps whatever font it
+				// last had.
+				switch (FontSize)
 				{
-					_textColor[0] = Color.Red;
+				case 0:
+					_textFont[0] = new Font("Comic Sans MS", 20f, FontStyle.Bold);
+					break;
+				case 1:
+					_textFont[0] = new Font("Comic Sans MS", 26f, FontStyle.Bold);
+					break;
+				case 2:
+					_textFont[0] = new Font("Comic Sans MS", 32f, FontStyle.Bold);
+					break;
 				}
-				else if (FontColor == 1)
+			}
+			else if (FontStylution == 1)
+			{
+				switch (FontSize)
 				{
-					_textColor[0] = Color.Yellow;
+				case 0:
+					_textFont[0] = new Font("Microsoft Sans Serif", 20f, FontStyle.Regular);
+					break;
+				case 1:
+					_textFont[0] = new Font("Microsoft Sans Serif", 26f, FontStyle.Regular);
+					break;
+				case 2:
+					_textFont[0] = new Font("Microsoft Sans Serif", 32f, FontStyle.Regular);
+					break;
 				}
-				else if (FontColor == 2)
+			}
+			else if (FontStylution == 2)
+			{
+				switch (FontSize)
 				{
-					_textColor[0] = Color.Blue;
+				case 0:
+					_textFont[0] = new Font("Courier New", 20f, FontStyle.Bold);
+					break;
+				case 1:
+					_textFont[0] = new Font("Courier New", 26f, FontStyle.Bold);
+					break;
+				case 2:
+					_textFont[0] = new Font("Courier New", 32f, FontStyle.Bold);
+					break;
 				}
-				else if (FontColor == 4)
+			}
+			else
+			{
+				switch (FontSize)
 				{
-					_textColor[0] = Color.Green;
+				case 0:
+					_textFont[0] = new Font("Verdana", 20f, FontStyle.Italic);
+					break;
+				case 1:
+					_textFont[0] = new Font("Verdana", 26f, FontStyle.Italic);
+					break;
+				case 2:
+					_textFont[0] = new Font("Verdana", 32f, FontStyle.Italic);
+					break;
 				}
-				else if (FontColor == 5)
-				{
-					_textColor[0] = Color.White;
-				}
-				else if (FontColor == 8)
-				{
-					_textColor[0] = Color.Transparent;
-				}
-				else
-				{
-					_textColor[0] = Color.Black;
-				}
-				// AlwaysOn is compared with 1 only; 0, -1 or any other value selects the
-				// three-second timeout.
-				if (AlwaysOn == 1)
-				{
-					// 86400000 ms is 24 hours (24 * 60 * 60 * 1000), so the overlay stays up for a
-					// day.
-					_textTime[0] = 86400000;
-				}
-				else
-				{
-					_textTime[0] = 3000;
-				}
-				_mode[0] = FloatingWindow.AnimateMode.SlideDown;
-				_animateTime[0] = 1000u;
-				_text[0] = Word;
-				Font oldFont = _textFont[0];
-				// Any FontStylution other than 0, 1 or 2 selects the Verdana italic branch.
-				if (FontStylution == 0)
-				{
-					// A FontSize outside 0 to 2 matches no case, so slot 0 keeps whatever font it
-					// last had.
-					switch (FontSize)
-					{
-					case 0:
-						_textFont[0] = new Font("Comic Sans MS", 20f, FontStyle.Bold);
-						break;
-					case 1:
-						_textFont[0] = new Font("Comic Sans MS", 26f, FontStyle.Bold);
-						break;
-					case 2:
-						_textFont[0] = new Font("Comic Sans MS", 32f, FontStyle.Bold);
-						break;
-					}
-				}
-				else if (FontStylution == 1)
-				{
-					switch (FontSize)
-					{
-					case 0:
-						_textFont[0] = new Font("Microsoft Sans Serif", 20f, FontStyle.Regular);
-						break;
-					case 1:
-						_textFont[0] = new Font("Microsoft Sans Serif", 26f, FontStyle.Regular);
-						break;
-					case 2:
-						_textFont[0] = new Font("Microsoft Sans Serif", 32f, FontStyle.Regular);
-						break;
-					}
-				}
-				else if (FontStylution == 2)
-				{
-					switch (FontSize)
-					{
-					case 0:
-						_textFont[0] = new Font("Courier New", 20f, FontStyle.Bold);
-						break;
-					case 1:
-						_textFont[0] = new Font("Courier New", 26f, FontStyle.Bold);
-						break;
-					case 2:
-						_textFont[0] = new Font("Courier New", 32f, FontStyle.Bold);
-						break;
-					}
-				}
-				else
-				{
-					switch (FontSize)
-					{
-					case 0:
-						_textFont[0] = new Font("Verdana", 20f, FontStyle.Italic);
-						break;
-					case 1:
-						_textFont[0] = new Font("Verdana", 26f, FontStyle.Italic);
-						break;
-					case 2:
-						_textFont[0] = new Font("Verdana", 32f, FontStyle.Italic);
-						break;
-					}
-				}
-				// Only slot 0 is shown; PrintOSD overwrites all of its settings on every call.
-				_osd[0].Show(_pnt[0], _alpha[0], _textColor[0], _textFont[0], _textTime[0], _mode[0], _animateTime[0], _text[0]);
-				// The window now draws with the new font, so the one it replaced is released.
-				if (_textFont[0] != oldFont)
-				{
-					oldFont.Dispose();
-				}
+			}
+			// Only slot 0 is shown; PrintOSD overwrites all of its settings on every call.
+			_osd[0].Show(_pnt[0], _alpha[0], _textColor[0], _textFont[0], _textTime[0], _mode[0], _animateTime[0], _text[0]);
+			// The window now draws with the new font, so the one it replaced is released.
+			if (_textFont[0] != oldFont)
+			{
+				oldFont.Dispose();
 			}
 		}
 	}
